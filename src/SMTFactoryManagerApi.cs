@@ -4,6 +4,18 @@ using DTFramework.DTFramework.Common;
 
 namespace SMTFactoryManager
 {
+    public static class SMTFactoryManagerComponentInfo
+    {
+        public const String SMTFactoryManagerComponentName = "SMTFactoryManager";
+
+        public enum SMTFactoryManagerInterface : int
+        {
+            SMTFACTORYMANAGERMAIN,
+            SMTFACTORYMANAGERSTREAM,
+            DATAMANAGERDESERIALIZE
+        };
+    }
+
     /// <summary>
     /// Name and interface enumeration for the per-device stream component.
     /// </summary>

@@ -11,6 +11,6 @@ namespace SMTFactoryManager
         /// Returns the list by reference, so a caller can replace the list itself, not just its
         /// contents.
         /// </summary>
-        public ref IList<IObserver<IotData>> GetSubscriber() { throw null; }
+        public ref IList<IObserver<IotData>> GetSubscriber() { return ref subscribers; }
     }
 }

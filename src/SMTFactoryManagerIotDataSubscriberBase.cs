@@ -1,4 +1,9 @@
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using Common;
+using DTFramework.Common.Log;
+using Pipeline.IotDataConverter;
 using DTFramework;
 using DTFramework.Common;
 using DTFramework.DTFramework.Common;
@@ -11,7 +16,10 @@ namespace SMTFactoryManager
     /// </summary>
     class SMTFactoryManagerIotDataSubscriberBase : IotDataSubscriberBase
     {
-        public override void OnError(Exception error) { throw null; }
-        public override void OnNext(IotData value) { throw null; }
+        private readonly ConcurrentDictionary<String, HolderGripperCoor> coors = new();
+
+        public override void OnError(Exception error) { Logger.Error(error.Message); }
+        public override void OnNext(IotData value) { coors[value.DeviceName] = IotDataJsonConverter.Convert<HolderGripperCoor>(value); }
+        public HolderGripperCoor GetHolderGripperCoor(String machineName) { return coors.GetValueOrDefault(machineName); }
     }
 }

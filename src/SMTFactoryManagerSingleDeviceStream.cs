@@ -10,15 +10,29 @@ namespace SMTFactoryManager
     /// </summary>
     public class SMTFactoryManagerSingleDeviceStream : ISMTFactoryManagerSingleDeviceStreamInterface
     {
-        public uint GetVersion() { throw null; }
-        public void AddNewData(IotData data) { throw null; }
-        public void OnCompleted() { throw null; }
-        public void OnError(Exception error) { throw null; }
-        public void OnNext(IotData value) { throw null; }
-        public string GetName() { throw null; }
+        private readonly SMTFactoryManagerIotDataPublisherBase publisher = new();
+
+        public uint GetVersion() { return ISMTFactoryManagerSingleDeviceStreamInterface.Version; }
+        public void AddNewData(IotData data)
+        {
+            foreach (var observer in publisher.GetSubscriber())
+                observer.OnNext(data);
+        }
+        public void OnCompleted()
+        {
+            foreach (var observer in publisher.GetSubscriber())
+                observer.OnCompleted();
+        }
+        public void OnError(Exception error)
+        {
+            foreach (var observer in publisher.GetSubscriber())
+                observer.OnError(error);
+        }
+        public void OnNext(IotData value) { AddNewData(value); }
+        public string GetName() { return SMTFactoryManagerStreamInfo.SMTFactoryManagerStreamComponentName; }
         /// <summary>
         /// A subscriber disposes the returned object to stop receiving data.
         /// </summary>
-        public IDisposable Subscribe(IObserver<IotData> observer) { throw null; }
+        public IDisposable Subscribe(IObserver<IotData> observer) { return publisher.Subscribe(observer); }
     }
 }
